@@ -1,0 +1,9 @@
+namespace SIS{
+	public enum IAPPlatform
+	{
+		GooglePlay,
+		Amazon,
+		iOSAppStore,
+		WindowsPhone8
+	}
+}

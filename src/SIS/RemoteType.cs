@@ -1,0 +1,9 @@
+namespace SIS{
+	public enum RemoteType{
+		
+		none,
+		cached,
+		overwrite
+		
+	}
+}

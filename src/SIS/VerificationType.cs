@@ -1,0 +1,8 @@
+namespace SIS{
+	public enum VerificationType{
+		none,
+		onStart,
+		onPurchase,
+		both
+	}
+}

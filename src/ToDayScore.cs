@@ -1,0 +1,82 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using MiniJSON;
+
+public class ToDayScore : MonoBehaviour
+{
+
+	public Text[] UserName;
+	public Text[] PhoneNo;
+	public Text[] Score;
+	char[] phArray;
+
+	Dictionary<string,object> N;  
+	//variable to display score board
+	bool Display_;
+
+	//array variables
+	string[] userName=new string[10];
+	string[] phNo   =new string[10];     
+	string[] score  =new string[10];
+	void Start (){  
+		WWW urlTodayDay=new WWW("http://scores.example/todaytopscore.php?gamecode=busracer");     
+		StartCoroutine(waitForBoard(urlTodayDay));
+
+	}
+
+	public IEnumerator waitForBoard(WWW urlTodayDay)
+	{
+		yield return urlTodayDay;        
+		if (urlTodayDay.error != null)
+		{
+			print ("No Internet");
+		}
+		else
+		{
+			string tempString=urlTodayDay.text;   
+			List<object> variable =Json.Deserialize(tempString) as List<object> ;
+			int Rank=0;
+			N=null;
+			foreach(var str in variable)
+			{
+				if(Rank<10)
+				{         
+			
+					N=str as Dictionary<string,object>;              
+          
+          userName[Rank] = N["username"].ToString();
+          phNo[Rank] = N["mobilenumber"].ToString();             
+          score[Rank] = N["score"].ToString();
+
+
+					phArray=phNo[Rank].ToCharArray();
+					for(int i=0;i<phArray.Length;i++){
+						if(i==0||i==1||i==(phArray.Length-2)||i==(phArray.Length-1)){
+							phArray[i]=phArray[i];
+						}else{
+							phArray[i]='x';
+						}
+					}
+					phNo[Rank]=new string(phArray);
+					Rank++;
+				}              
+			}
+			Display_=true; 
+		}
+	}
+	void Update()
+	{     
+		if(Display_)
+		{
+			for (int i = 0; i < 10; i++) {
+
+				UserName [i].text = userName [i];
+				PhoneNo [i].text = phNo [i];
+				Score [i].text = score [i];
+			}
+			Display_=false;
+		}
+	}
+}

@@ -1,0 +1,137 @@
+using UnityEngine;
+using System.Collections;
+
+public class lerp_sidewards : MonoBehaviour {
+    public static bool sideways;
+    public float time;
+    private Vector3 newpos;
+    private int temp;
+    private bool ray_right;
+    private bool ray_left;
+    private bool cal_newpos;
+    private float timelmt;
+    public LayerMask LM;
+    private float aispeed;
+    private float tempspeed;
+    private float xlegn;
+	// Use this for initialization
+	void Start () {
+        float rendomStopWatch = 0;
+
+        rendomStopWatch = Random.Range(20.0f, 30);
+
+        timelmt = rendomStopWatch;
+
+        aispeed = GameObject.FindGameObjectWithTag("AI").GetComponent<AIMovement>().AIspeed;
+        xlegn = GameObject.FindGameObjectWithTag("AI").GetComponent<AIMovement>().xlen;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        time += Time.deltaTime;
+        Vector3 forward1 = transform.TransformDirection(Vector3.left);
+        Debug.DrawRay(transform.position, forward1, Color.black);
+        RaycastHit hit;
+        Vector3 right1 = transform.TransformDirection(Vector3.right);
+        Debug.DrawRay(transform.position, right1, Color.black);
+        if (Physics.Raycast(transform.position, forward1, out hit, 5f, LM))
+        {
+            if (hit.collider.gameObject)
+            {
+                ray_left = true;
+                Debug.Log("Raycasting:" + hit.collider.gameObject.name);
+                
+
+            }
+        }
+        else
+        {
+            ray_left = false;
+        }
+
+        RaycastHit hit2;
+
+        if (Physics.Raycast(transform.position, right1, out hit2, 5f, LM))
+        {
+            if (hit2.collider.gameObject)
+            {
+                Debug.Log("Right-raycating");
+                ray_right = true;
+                Debug.Log("Raycasting-right:" + hit2.collider.gameObject.name);
+               
+            }
+        }
+        else
+        {
+            ray_right = false;
+        }
+
+
+        if (time > timelmt && ray_left ==false && ray_right ==false)
+        {
+            if (transform.position.x == NewAIGenerator.xpos[0])
+            {
+                temp = 1;
+            }
+            else if (transform.position.x == NewAIGenerator.xpos[1])
+            {
+                do
+                {
+                    temp = Random.Range(0, 3);
+                }
+                while (temp == 1);
+            }
+
+            else if (transform.position.x == NewAIGenerator.xpos[2])
+            {
+                do
+                {
+                    temp = Random.Range(1, 4);
+                }
+                while (temp == 2);
+            }
+
+            else if (transform.position.x == NewAIGenerator.xpos[3])
+            {
+
+                    temp = 2;
+            }
+            sideways = true;
+        }
+
+        if (sideways == true)
+        {
+                tempspeed = aispeed;
+
+                       newpos = new Vector3(NewAIGenerator.xpos[temp], transform.localPosition.y, transform.localPosition.z);
+                if (transform.position != newpos)
+                {
+                    transform.position = Vector3.Lerp(transform.position, newpos, (Time.deltaTime));
+                }
+                StartCoroutine(lerpstop());
+        }
+    }
+   
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject)
+        {
+        }
+    }
+
+    IEnumerator lerpstop()
+    {
+        yield return new WaitForSeconds(.3f);
+        sideways = false;
+        time = 0f;
+
+  
+        float rendomStopWatch = Random.Range(20.0f, 30);
+
+        timelmt = rendomStopWatch;
+
+
+        cal_newpos = false;
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class rotate : MonoBehaviour {
+
+    public float x;
+
+    public float poinA;
+
+    public GameObject buy_btn;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        transform.Rotate(new Vector3(transform.rotation.x, 10f*Time.deltaTime, transform.rotation.z));
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class speedmeter_pinspt : MonoBehaviour {
+	public GameObject spmet_niddle;
+	public playercontroller pc;
+
+	void Awake () {
+	
+		
+	
+	}
+	// Use this for initialization
+	void Start () {
+
+		pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<playercontroller> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		float t = pc.speed / pc.TopSpeed;
+		float angle = Mathf.Lerp(0, 180, t);
+		float angle2 = Mathf.LerpAngle(0, 180, t);
+
+
+
+		Vector3 axis = Vector3.forward;
+		spmet_niddle.transform.rotation = Quaternion.EulerAngles (0, 0, -angle * Mathf.Deg2Rad);
+
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class string_test : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		string test = "alexandra";
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
