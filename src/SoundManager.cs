@@ -101,6 +101,10 @@ public class Soundmanager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if (showAD && interstitial.IsLoaded ()) {
+			interstitial.Show ();
+			showAD = false;
+		}
 		if (! menu_input.gamemusic) {
 			Bg_audio.Stop();
 			setOnce = false;

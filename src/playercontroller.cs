@@ -333,7 +333,11 @@ public class playercontroller : MonoBehaviour
              if (!gameover_vis)
              {
                  Debug.Log("GAMEOVER IN PC");
-                 StartCoroutine(GameOver());
+                 gameover_vis = true;
+                 if (!saveme_once)
+                     StartCoroutine(SaveMe());
+                 else
+                     StartCoroutine(GameOver());
              }
              if (co_bool)
              {
@@ -637,7 +641,7 @@ public class playercontroller : MonoBehaviour
                  bonus_collider = other.gameObject.transform.FindChild("bonuscollider").gameObject;
                  bonus_collider.SetActive(false);
                  sides = true;
-                 Aigenerator.timebool = true;
+                 NewAIGenerator.timebool = true;
                  if (met < 2)
                  {
                      met += 1;
