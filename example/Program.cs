@@ -28,7 +28,7 @@ public static class Game
 			Engine.Frames (int.Parse (rest));
 			break;
 		case "click":
-			Click (w[1], w[2].Split (' ')[0], w[2].Contains (" ") ? w[2].Substring (w[2].IndexOf (' ') + 1) : null);
+			Engine.Frame (() => Click (w[1], w[2].Split (' ')[0], w[2].Contains (" ") ? w[2].Substring (w[2].IndexOf (' ') + 1) : null));
 			break;
 		case "key":
 			Input.PressKey ((KeyCode)Enum.Parse (typeof(KeyCode), rest));
@@ -57,7 +57,8 @@ public static class Game
 			Show (rest);
 			break;
 		case "quit":
-			return false;
+			Application.Quit ();
+			break;
 		default:
 			Engine.Print ("unknown command: " + w[0]);
 			break;
@@ -118,6 +119,6 @@ public static class Game
 		string line;
 		while ((line = Console.ReadLine ()) != null && Command (line)) {
 		}
-		PlayerPrefs.Save ();
+		Application.Quit ();
 	}
 }

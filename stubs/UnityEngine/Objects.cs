@@ -18,7 +18,16 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public static implicit operator bool (Object o) { return o != null && !o.destroyed; }
+		public static implicit operator bool (Object o) { return !IsNull (o); }
+		// As Unity: a destroyed object equals null.
+		static bool IsNull (Object o) { return (object)o == null || o.destroyed; }
+		public static bool operator == (Object a, Object b)
+		{
+			return IsNull (a) || IsNull (b) ? IsNull (a) && IsNull (b) : (object)a == (object)b;
+		}
+		public static bool operator != (Object a, Object b) { return !(a == b); }
+		public override bool Equals (object o) { return base.Equals (o); }
+		public override int GetHashCode () { return base.GetHashCode (); }
 
 		public static void Destroy (Object obj)
 		{
