@@ -56,6 +56,9 @@ public static class Game
 		case "show":
 			Show (rest);
 			break;
+		case "cheat":
+			Cheat (int.Parse (rest));
+			break;
 		case "quit":
 			Application.Quit ();
 			break;
@@ -95,6 +98,15 @@ public static class Game
 		Engine.Print ("no script on " + objectName + " has " + method);
 	}
 
+	// A memory editor changes the plain copy of the save-me price that ui keeps obscured.
+	static void Cheat (int value)
+	{
+		ui u = GameObject.Find ("ui").GetComponent<ui> ();
+		object price = u.savecash;
+		price.GetType ().GetField ("fake", BindingFlags.Instance | BindingFlags.NonPublic).SetValue (price, value);
+		u.savecash = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)price;
+	}
+
 	static void Show (string only)
 	{
 		foreach (GameObject go in Engine.Objects ()) {
@@ -108,17 +120,52 @@ public static class Game
 			else if (go.GetComponent<TextMesh> () != null)
 				what = "\"" + go.GetComponent<TextMesh> ().text + "\"";
 			else if (go.GetComponent<UnityEngine.UI.Image> () != null)
-				what = "fill " + go.GetComponent<UnityEngine.UI.Image> ().fillAmount.ToString ("F2");
+				what = "fill " + go.GetComponent<UnityEngine.UI.Image> ().fillAmount.ToString ("F2") + " alpha " + go.GetComponent<UnityEngine.UI.Image> ().color.a.ToString ("F2");
+			Renderer r = go.GetComponent<Renderer> ();
+			if (r != null && r.sharedMaterial != null && r.sharedMaterial.mainTexture != null)
+				what += " texture " + r.sharedMaterial.mainTexture.name;
+			if (r != null && !r.enabled)
+				what += " (hidden)";
 			Engine.Print ("  " + go.name + ": " + what);
 		}
 	}
 
 	static void Main ()
 	{
+		Engine.Out = new Collapsed ();
 		Start (Environment.GetEnvironmentVariable ("SPEEDBUSRACER_PREFS") ?? "speedbusracer.prefs");
 		string line;
-		while ((line = Console.ReadLine ()) != null && Command (line)) {
-		}
+		while ((line = Console.ReadLine ()) != null && Command (line))
+			Engine.Out.Flush ();
 		Application.Quit ();
+		Engine.Out.Flush ();
+	}
+}
+
+// Console output with a line repeated in a row printed once, with its count (Unity's Collapse).
+class Collapsed : System.IO.TextWriter
+{
+	string last;
+	int count;
+
+	public override System.Text.Encoding Encoding { get { return Console.Out.Encoding; } }
+
+	public override void WriteLine (string line)
+	{
+		if (line == last) {
+			count++;
+			return;
+		}
+		Flush ();
+		Console.WriteLine (line);
+		last = line;
+	}
+
+	public override void Flush ()
+	{
+		if (count > 0)
+			Console.WriteLine ("  (repeated " + count + " more times)");
+		count = 0;
+		last = null;
 	}
 }

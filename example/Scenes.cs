@@ -33,6 +33,10 @@ public static partial class Scenes
 		case "select_map":
 			SelectMap ();
 			break;
+		case "car":
+		case "night_car":
+			Run ();
+			break;
 		case "store":
 			close_script close = Obj ("store").AddComponent<close_script> ();
 			close.cash_t = Label ("cash", null, "");
@@ -44,8 +48,10 @@ public static partial class Scenes
 	static GameObject Obj (string name, GameObject parent = null, string tag = null)
 	{
 		GameObject go = new GameObject (name);
-		if (parent != null)
+		if (parent != null) {
 			go.transform.parent = parent.transform;
+			go.transform.localPosition = Vector3.zero;
+		}
 		if (tag != null)
 			go.tag = tag;
 		return go;

@@ -5,23 +5,22 @@ using UnityEngine;
 
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
+	// The value encrypted, and the plain copy that a memory editor would find and change.
 	public struct ObscuredInt
 	{
 		int key, hidden, fake;
-		bool fakeActive;
 
 		ObscuredInt (int value)
 		{
 			key = Detectors.ObscuredCheatingDetector.NewKey ();
 			hidden = value ^ key;
 			fake = value;
-			fakeActive = Detectors.ObscuredCheatingDetector.isRunning;
 		}
 
 		int Value {
 			get {
 				int value = hidden ^ key;
-				if (fakeActive && fake != value)
+				if (Detectors.ObscuredCheatingDetector.isRunning && fake != value)
 					Detectors.ObscuredCheatingDetector.Detected ();
 				return value;
 			}
@@ -36,20 +35,18 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 	{
 		int key, hidden;
 		float fake;
-		bool fakeActive;
 
 		ObscuredFloat (float value)
 		{
 			key = Detectors.ObscuredCheatingDetector.NewKey ();
 			hidden = BitConverter.SingleToInt32Bits (value) ^ key;
 			fake = value;
-			fakeActive = Detectors.ObscuredCheatingDetector.isRunning;
 		}
 
 		float Value {
 			get {
 				float value = BitConverter.Int32BitsToSingle (hidden ^ key);
-				if (fakeActive && fake != value)
+				if (Detectors.ObscuredCheatingDetector.isRunning && fake != value)
 					Detectors.ObscuredCheatingDetector.Detected ();
 				return value;
 			}

@@ -123,7 +123,7 @@ namespace UnityEngine
 
 		public static GameObject Find (string name)
 		{
-			foreach (GameObject go in Engine.Objects ())
+			foreach (GameObject go in Engine.objects)
 				if (go.name == name && go.activeInHierarchy)
 					return go;
 			return null;
@@ -131,7 +131,7 @@ namespace UnityEngine
 
 		public static GameObject FindGameObjectWithTag (string tag)
 		{
-			foreach (GameObject go in Engine.Objects ())
+			foreach (GameObject go in Engine.objects)
 				if (go.tag == tag && go.activeInHierarchy)
 					return go;
 			return null;

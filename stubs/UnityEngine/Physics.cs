@@ -52,30 +52,41 @@ namespace UnityEngine
 	{
 		internal static HashSet<KeyValuePair<Collider, Collider>> contacts = new HashSet<KeyValuePair<Collider, Collider>> ();
 
-		static List<Collider> Colliders ()
+		static List<Collider> colliders = new List<Collider> ();
+		static List<Bounds> boxes = new List<Bounds> ();
+		static List<Rigidbody> bodies = new List<Rigidbody> ();
+		static int measured = -1;
+
+		// The enabled colliders of active objects, with their boxes and bodies, once a frame.
+		static void Measure (bool again)
 		{
-			List<Collider> all = new List<Collider> ();
-			foreach (GameObject go in Engine.Objects ())
-				if (go.activeInHierarchy)
+			if (measured == Engine.FrameCount && !again)
+				return;
+			measured = Engine.FrameCount;
+			colliders.Clear ();
+			boxes.Clear ();
+			bodies.Clear ();
+			foreach (GameObject go in Engine.objects)
+				if (!go.destroyed && go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is Collider && ((Collider)c).enabled)
-							all.Add ((Collider)c);
-			return all;
+						if (c is Collider && ((Collider)c).enabled) {
+							colliders.Add ((Collider)c);
+							boxes.Add (((Collider)c).bounds);
+							bodies.Add (((Collider)c).attachedRigidbody);
+						}
 		}
 
 		// After FixedUpdate: the boxes that begin or stop overlapping send their messages.
 		internal static void Step ()
 		{
-			List<Collider> all = Colliders ();
+			Measure (true);
+			List<Collider> all = new List<Collider> (colliders);
 			HashSet<Collider> live = new HashSet<Collider> (all);
 			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>> ();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++) {
 					Collider a = all[i], b = all[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-					if ((ra == null && rb == null) || ra == rb)
-						continue;
-					if (!a.bounds.Intersects (b.bounds))
+					if ((bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j] || !boxes[i].Intersects (boxes[j]))
 						continue;
 					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider> (a, b);
 					now.Add (pair);
@@ -134,10 +145,12 @@ namespace UnityEngine
 			hitInfo = new RaycastHit ();
 			Vector3 d = direction.normalized;
 			float best = distance;
-			foreach (Collider c in Colliders ()) {
+			Measure (false);
+			for (int i = 0; i < colliders.Count; i++) {
+				Collider c = colliders[i];
 				if ((layerMask & (1 << c.gameObject.layer)) == 0)
 					continue;
-				Bounds b = c.bounds;
+				Bounds b = boxes[i];
 				if (b.Contains (origin))
 					continue;
 				float enter = Entry (origin, d, b);

@@ -10,7 +10,8 @@ namespace UnityEngine.UI
 
 	public class Image : Behaviour
 	{
-		public float fillAmount = 1;
+		float fill = 1;
+		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01 (value); } }
 		public Color color = Color.white;
 	}
 
