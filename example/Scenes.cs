@@ -37,6 +37,12 @@ public static partial class Scenes
 		case "night_car":
 			Run ();
 			break;
+		case "submit_screen":
+			SubmitScreen ();
+			break;
+		case "leaderBoard":
+			LeaderBoard ();
+			break;
 		case "store":
 			close_script close = Obj ("store").AddComponent<close_script> ();
 			close.cash_t = Label ("cash", null, "");
