@@ -89,6 +89,7 @@ public class OnlineTests : Run, IDisposable
 		Type ("frames 50");
 		Assert.Null (GameObject.Find ("enter_valid"));
 		Assert.Empty (Received (0));
+		Assert.Contains ("[scene] menu", Type ("key Escape", "frames 1"));
 	}
 
 	[Theory]

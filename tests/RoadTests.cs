@@ -46,6 +46,20 @@ public class RoadTests : Run
 	}
 
 	[Fact]
+	public void AVehicleChangesToTheNextLaneInItsTime ()
+	{
+		ToRun ();
+		foreach (GameObject v in Vehicles)
+			v.GetComponent<sideways_lerp> ().enabled = false;
+		GameObject car = Ahead (0, 2000, 6);
+		car.GetComponent<sideways_lerp> ().enabled = true;
+		Type ("frames 1200");
+		Assert.Equal (6, car.transform.position.x);
+		Type ("frames 1500");
+		Assert.Equal (2, car.transform.position.x, 2);
+	}
+
+	[Fact]
 	public void TheRoadNeverRunsOut ()
 	{
 		ToRun ();

@@ -146,7 +146,7 @@ namespace UnityEngine
 		public bool Contains (Vector3 p)
 		{
 			Vector3 lo = min, hi = max;
-			return p.x > lo.x && p.x < hi.x && p.y > lo.y && p.y < hi.y && p.z > lo.z && p.z < hi.z;
+			return p.x >= lo.x && p.x <= hi.x && p.y >= lo.y && p.y <= hi.y && p.z >= lo.z && p.z <= hi.z;
 		}
 		public bool Intersects (Bounds o)
 		{
