@@ -49,13 +49,7 @@ namespace UnityEngine
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject go = original as GameObject;
-			if (go == null)
-				go = ((Component)original).gameObject;
-			GameObject copy = Engine.Clone (go, position, rotation);
-			if (original is Component)
-				return copy.GetComponent (original.GetType ());
-			return copy;
+			return Engine.Clone ((GameObject)original, position, rotation);
 		}
 
 		internal Object ShallowCopy () { return (Object)MemberwiseClone (); }
@@ -92,13 +86,6 @@ namespace UnityEngine
 			foreach (Component c in components)
 				if (c is T && !c.destroyed)
 					return c as T;
-			return null;
-		}
-		public Component GetComponent (Type type)
-		{
-			foreach (Component c in components)
-				if (type.IsInstanceOfType (c) && !c.destroyed)
-					return c;
 			return null;
 		}
 
