@@ -16,8 +16,4 @@ public class AchievementTests : Play
 		Assert.Equal (1, Count (printed, "[sound] achievement"));
 	}
 
-	static int Count (string text, string part)
-	{
-		return text.Split (part).Length - 1;
-	}
 }

@@ -49,12 +49,11 @@ public class DriveTests : Run
 			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("Night_map", 1);
 		});
 		Type ("click menu_input start_btn", "frames 2");
-		for (int i = 0; i < 2; i++)
-			Type ("click Buses right_btn true", "frames 45", "click Buses right_btn false", "frames 2");
+		Browse ("right", 2);
 		string printed = Type ("click shop play_btn", "frames 2", "click select_map night", "frames 120");
 		Assert.Contains ("[scene] night_car\n[sound] music\n[sound] night_ambience\n[sound] bus_engine", printed.Replace ("\r", ""));
 		Assert.Equal ("Bus_Lvl_003", GameObject.FindGameObjectWithTag ("Player").name);
-		Assert.Equal (1, printed.Split ("Achievement earned: Green Bus").Length - 1);
+		Assert.Equal (1, Count (printed, "Achievement earned: Green Bus"));
 		Assert.Equal (1, CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("Achievement_Green Bus"));
 	}
 }

@@ -47,6 +47,20 @@ public abstract class Play : IDisposable
 		Type ("frames 220");
 	}
 
+	// Moves the shop's buses left or right, once for each of times.
+	protected string Browse (string side, int times)
+	{
+		string printed = "";
+		for (int i = 0; i < times; i++)
+			printed += Type ("click Buses " + side + "_btn true", "frames 45", "click Buses " + side + "_btn false", "frames 2");
+		return printed;
+	}
+
+	protected static int Count (string text, string part)
+	{
+		return text.Split (part).Length - 1;
+	}
+
 	protected static T Find<T> (string name) where T : class
 	{
 		return GameObject.Find (name).GetComponent<T> ();

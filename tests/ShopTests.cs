@@ -10,14 +10,6 @@ public class ShopTests : Play
 		Type ("click menu_input start_btn", "frames 2");
 	}
 
-	string Browse (string side, int times)
-	{
-		string printed = "";
-		for (int i = 0; i < times; i++)
-			printed += Type ("click Buses " + side + "_btn true", "frames 45", "click Buses " + side + "_btn false", "frames 2");
-		return printed;
-	}
-
 	[Fact]
 	public void TheFirstBusIsFreeAndPlayGoesToTheMapSelect ()
 	{
@@ -119,8 +111,4 @@ public class ShopTests : Play
 		Assert.Contains ("[scene] car", Type ("click select_map Day", "frames 1"));
 	}
 
-	static int Count (string text, string part)
-	{
-		return text.Split (part).Length - 1;
-	}
 }
