@@ -138,8 +138,10 @@ public static partial class Scenes
 		shop_script shop = Obj ("shop").AddComponent<shop_script> ();
 		shop.gameObject.AddComponent<shop_btns> ();
 		shop.player_buses = new GameObject[6];
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < 6; i++) {
 			shop.player_buses[i] = At (Obj ("Bus_Lvl_00" + (i + 1), buses), 20 * i, 0, 0);
+			shop.player_buses[i].AddComponent<rotate> ();
+		}
 		m.Buy_btn = shop.Buy_btn = Ui ("buy");
 		m.Lock_btn = Ui ("lock");
 		m.select_btn = Ui ("select");

@@ -15,6 +15,7 @@ public class ShopTests : Play
 	{
 		ToShop (100);
 		Assert.Null (GameObject.Find ("buy"));
+		Assert.Contains ("Bus_Lvl_002: at (20.0, 0.0, 0.0) rotated (0.0, 10.3, 0.0)", Type ("frames 60", "show Bus_Lvl_002"));
 		Assert.Contains ("[scene] select_map", Type ("click shop play_btn", "frames 1"));
 	}
 
