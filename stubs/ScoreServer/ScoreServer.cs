@@ -39,7 +39,13 @@ public class ScoreServer
 		try {
 			while (true) {
 				TcpClient client = listener.AcceptTcpClient ();
-				new Thread (() => Answer (client)) { IsBackground = true }.Start ();
+				// A client gone before its answer ends that connection only.
+				new Thread (() => {
+					try {
+						Answer (client);
+					} catch (IOException) {
+					}
+				}) { IsBackground = true }.Start ();
 			}
 		} catch (SocketException) {
 		} catch (ObjectDisposedException) {

@@ -131,12 +131,15 @@ namespace UnityEngine
 		System.Threading.Tasks.Task<HttpResponseMessage> request;
 		string body = "", failure;
 		bool finished;
+		// Requests still in flight, let finish when the game quits.
+		internal static List<WWW> started = new List<WWW> ();
 
 		public WWW (string url)
 		{
 			HttpClient client = new HttpClient ();
 			client.Timeout = TimeSpan.FromSeconds (10);
 			request = client.GetAsync (url);
+			started.Add (this);
 		}
 
 		public bool isDone {
