@@ -104,6 +104,9 @@ public class Soundmanager : MonoBehaviour {
 		if (showAD && interstitial.IsLoaded ()) {
 			interstitial.Show ();
 			showAD = false;
+			//an interstitial is shown once: load the next
+			interstitial=new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
+			interstitial.LoadAd(new AdRequest.Builder().Build());
 		}
 		if (! menu_input.gamemusic) {
 			Bg_audio.Stop();

@@ -43,7 +43,7 @@ public class YesterDayScore : MonoBehaviour
 		{
 			string tempString=urlYesterDay.text;
 
-			List<object> variable =Json.Deserialize(tempString) as List<object> ;
+			List<object> variable =Json.Deserialize(tempString) as List<object> ?? new List<object>();
 			int Rank=0;
 			N=null;
 			foreach(var str in variable)

@@ -16,6 +16,7 @@ public class camera_effects : MonoBehaviour {
 		world_screenWidth = world_screenHeight/Screen.height*Screen.width;
 		apcor= sr.color;
 		apcor.a=0;
+		crack=false;
 	}
 	void Start () {
 
@@ -28,6 +29,7 @@ public class camera_effects : MonoBehaviour {
 			if(apcor.a>=1){
 				apcor.a=1;
 			}
+			sr.color=apcor;
 			height = 2f * cam.orthographicSize;
 			this.transform.localScale = new Vector3 (world_screenWidth / sr.sprite.bounds.size.x, world_screenWidth / sr.sprite.bounds.size.x);
 			this.transform.position = new Vector3 (cam.transform.position.x - sr.bounds.size.x * 0.5f, cam.transform.position.y-sr.bounds.size.y * 0.5f, this.transform.position.z ); //Set position   

@@ -85,7 +85,7 @@ public class environmentloop : MonoBehaviour {
 				}
 				else if (other.collider.gameObject.transform.parent.parent.tag == "AI") {
 			other.collider.gameObject.transform.parent.parent.gameObject.SetActive(false);
-			sideways_lerp.lerp=false;
+			other.collider.gameObject.transform.parent.parent.GetComponent<sideways_lerp>().lerp=false;
 			VehicleOvertook ++;
 			vehicles ++;
 			ObscuredPrefs.SetFloat("CountVehicle",vehicles);

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 public class lerp_sidewards : MonoBehaviour {
-    public static bool sideways;
+    public bool sideways;
     public float time;
     private Vector3 newpos;
     private int temp;
@@ -106,9 +106,14 @@ public class lerp_sidewards : MonoBehaviour {
                        newpos = new Vector3(NewAIGenerator.xpos[temp], transform.localPosition.y, transform.localPosition.z);
                 if (transform.position != newpos)
                 {
-                    transform.position = Vector3.Lerp(transform.position, newpos, (Time.deltaTime));
+                    transform.position = Vector3.MoveTowards(transform.position, newpos, 2 * Time.deltaTime);
                 }
-                StartCoroutine(lerpstop());
+                if (transform.position == newpos)
+                {
+                    transform.position = newpos;
+                    time = 0f;
+                    StartCoroutine(lerpstop());
+                }
         }
     }
    

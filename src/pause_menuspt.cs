@@ -63,9 +63,9 @@ public class pause_menuspt : MonoBehaviour {
 	
 	}
 
-    void OnApplicationFocus()
+    void OnApplicationFocus(bool focus)
     {
-        if (!gameovr_screen.activeInHierarchy)
+        if (!focus && !gameovr_screen.activeInHierarchy)
         {
             pause_vis = true;
         }

@@ -290,7 +290,7 @@ public class playercontroller : MonoBehaviour
         if(!ui.button)
         {
             dis = Vector3.Distance(lastposition, transform.position);
-            if (speed >= TopSpeed)
+            if (speed >= TopSpeed && settinglastpos_once)
             {
                 achievDis = Vector3.Distance(Topspeed_lastposition, transform.position);
             }
@@ -629,7 +629,7 @@ public class playercontroller : MonoBehaviour
 
          if (Mathf.Abs(fordir) > Mathf.Abs(siddir) && fordir > 0)
          {
-             if (other.collider.gameObject.transform.parent.parent.tag == "AI")
+             if (traffic(other))
              {
 
                  go = other.gameObject.transform.GetComponentsInChildren<MeshRenderer>();
@@ -672,7 +672,7 @@ public class playercontroller : MonoBehaviour
 
          }
 
-         if (Mathf.Abs(siddir) > Mathf.Abs(fordir))
+         if (Mathf.Abs(siddir) > Mathf.Abs(fordir) && traffic(other))
          {
              go = other.gameObject.transform.GetComponentsInChildren<MeshRenderer>();
              Ai_shadow_ren = other.gameObject.transform.GetComponentInChildren<SpriteRenderer>();
@@ -696,10 +696,17 @@ public class playercontroller : MonoBehaviour
 
          if (Mathf.Abs(fordir) > Mathf.Abs(siddir) && fordir > 0)
          {
-             if (other.collider.gameObject.transform.parent.parent.tag == "AI")
+             if (traffic(other))
              {
              }
          }
+     }
+
+     // the collider hit lies two levels under a vehicle's root, tagged "AI"
+     bool traffic(Collision other)
+     {
+         Transform parent = other.collider.gameObject.transform.parent;
+         return parent != null && parent.parent != null && parent.parent.tag == "AI";
      }
 
      public void call()

@@ -15,6 +15,6 @@ public class rotate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        transform.Rotate(new Vector3(transform.rotation.x, 10f*Time.deltaTime, transform.rotation.z));
+        transform.Rotate(new Vector3(0f, 10f*Time.deltaTime, 0f));
 	}
 }

@@ -37,7 +37,7 @@ public class sideways_lerp : MonoBehaviour {
 
 	}
 	private float time_lmt;
-	public static bool lerp = false;
+	public bool lerp = false;
 
     void FixedUpdate()
     {
@@ -47,7 +47,7 @@ public class sideways_lerp : MonoBehaviour {
         Vector3 player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z);
 
         Debug.DrawRay(player_post, -Vector3.right, Color.black);
-        if (Physics.Raycast(transform.position, -Vector3.right, out left))
+        if (Physics.Raycast(transform.position, -Vector3.right, out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
@@ -57,7 +57,7 @@ public class sideways_lerp : MonoBehaviour {
 
 
         Debug.DrawRay(player_post, -Vector3.right, Color.black);
-        if (Physics.Raycast(player_post, -Vector3.right, out left))
+        if (Physics.Raycast(player_post, -Vector3.right, out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
@@ -67,7 +67,7 @@ public class sideways_lerp : MonoBehaviour {
         player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
 
         Debug.DrawRay(player_post, Vector3.right, Color.black);
-        if (Physics.Raycast(player_post, Vector3.right, out right))
+        if (Physics.Raycast(player_post, Vector3.right, out right, 5f))
         {
             if (right.collider.gameObject)
                 ray_rigth = true;
@@ -78,7 +78,7 @@ public class sideways_lerp : MonoBehaviour {
         player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
 
         Debug.DrawRay(player_post, (-Vector3.right + transform.forward) / 2, Color.black);
-        if (Physics.Raycast(player_post, (-Vector3.right + transform.forward) / 2, out left))
+        if (Physics.Raycast(player_post, (-Vector3.right + transform.forward) / 2, out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
@@ -87,7 +87,7 @@ public class sideways_lerp : MonoBehaviour {
         player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
 
         Debug.DrawRay(player_post, (Vector3.right + transform.forward) / 2, Color.black);
-        if (Physics.Raycast(player_post, (Vector3.right + transform.forward) / 2, out right))
+        if (Physics.Raycast(player_post, (Vector3.right + transform.forward) / 2, out right, 5f))
         {
             if (right.collider.gameObject)
                 ray_rigth = true;
@@ -99,7 +99,7 @@ public class sideways_lerp : MonoBehaviour {
         player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
 
         Debug.DrawRay(player_post, (-Vector3.right - transform.forward) / 2, Color.black);
-        if (Physics.Raycast(player_post, (-Vector3.right - transform.forward) / 2, out left))
+        if (Physics.Raycast(player_post, (-Vector3.right - transform.forward) / 2, out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
@@ -109,7 +109,7 @@ public class sideways_lerp : MonoBehaviour {
 		player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
 		
 		Debug.DrawRay(player_post, (Vector3.right), Color.black);
-		if (Physics.Raycast(player_post, (Vector3.right), out right))
+		if (Physics.Raycast(player_post, (Vector3.right), out right, 5f))
 		{
 			if (right.collider.gameObject)
 				ray_rigth = true;
@@ -118,7 +118,7 @@ public class sideways_lerp : MonoBehaviour {
         player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
 
         Debug.DrawRay(player_post, (- Vector3.right), Color.black);
-        if (Physics.Raycast(player_post, (-Vector3.right), out left))
+        if (Physics.Raycast(player_post, (-Vector3.right), out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
@@ -128,7 +128,7 @@ public class sideways_lerp : MonoBehaviour {
 		player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
 		
 		Debug.DrawRay(player_post, (Vector3.right - transform.forward) / 2, Color.black);
-		if (Physics.Raycast(player_post, (Vector3.right - transform.forward) / 2, out right))
+		if (Physics.Raycast(player_post, (Vector3.right - transform.forward) / 2, out right, 5f))
 		{
 			if (right.collider.gameObject)
 				ray_rigth = true;
@@ -143,7 +143,7 @@ public class sideways_lerp : MonoBehaviour {
 		player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z);
 		
 		Debug.DrawRay(player_post, Vector3.right, Color.black);
-		if (Physics.Raycast(transform.position, Vector3.right, out right))
+		if (Physics.Raycast(transform.position, Vector3.right, out right, 5f))
 		{
 			if (right.collider.gameObject)
 				ray_rigth = true;

@@ -108,7 +108,7 @@ public class touch_script : MonoBehaviour {
 	public void InputPlayer_name()
 	{
 
-		keyboard_UserName = TouchScreenKeyboard.Open(" ", TouchScreenKeyboardType.Default);
+		keyboard_UserName = TouchScreenKeyboard.Open("", TouchScreenKeyboardType.Default);
 		
 		keyboardInput = true;
 		numberkeyboardInput = false;
@@ -120,7 +120,7 @@ public class touch_script : MonoBehaviour {
 	{
 
 
-		keyboard_PhoneNo = TouchScreenKeyboard.Open(" ", TouchScreenKeyboardType.NumberPad);
+		keyboard_PhoneNo = TouchScreenKeyboard.Open("", TouchScreenKeyboardType.NumberPad);
 		numberkeyboardInput = true;
 		keyboardInput = false;
 		

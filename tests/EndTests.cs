@@ -28,7 +28,9 @@ public class EndTests : Run
 		Assert.Equal ("bus1_dented", pc.mr.sharedMaterial.mainTexture.name);
 		GameObject hit = Vehicles[0].transform.GetChild (1).GetChild (0).gameObject;
 		Assert.False (hit.activeSelf);
+		float crack = Find<SpriteRenderer> ("crack_sprite").color.a;
 		Type ("frames 60");
+		Assert.True (Find<SpriteRenderer> ("crack_sprite").color.a > crack);
 		Assert.True (hit.activeSelf);
 		Assert.True (Vehicles[0].transform.position.z > bus.transform.position.z + 100);
 
@@ -51,6 +53,17 @@ public class EndTests : Run
 		Hit (3);
 		Assert.Equal (0f, Fill ("damage"));
 		Assert.NotNull (GameObject.Find ("save_me"));
+	}
+
+	[Fact]
+	public void ABarrierBesideTheBusIsNoVehicle ()
+	{
+		ToRun ();
+		ClearRoad ();
+		GameObject wall = Wall (bus.transform.position + new Vector3 (1.5f, 0, 0), new Vector3 (1, 3, 4));
+		Type ("frames 60");
+		Assert.True (wall.activeSelf);
+		Assert.Equal (0, pc.cnt);
 	}
 
 	[Fact]

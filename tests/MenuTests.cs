@@ -58,6 +58,8 @@ public class MenuTests : Play
 		ToMenu ();
 		Assert.Contains ("[ad] interstitial shown", Type ("key Escape", "frames 2"));
 		Assert.False (Engine.QuitRequested);
+		Type ("click menu_input About_btn", "frames 1", "click menu_input About_back", "frames 1");
+		Assert.Contains ("[ad] interstitial shown", Type ("key Escape", "frames 2"));
 		Type ("key Escape", "frames 1");
 		Assert.True (Engine.QuitRequested);
 	}

@@ -53,10 +53,16 @@ public class RoadTests : Run
 			v.GetComponent<sideways_lerp> ().enabled = false;
 		GameObject car = Ahead (0, 2000, 6);
 		car.GetComponent<sideways_lerp> ().enabled = true;
+		// a car whose time has not come keeps its lane; a barrier far to the side does not block
+		GameObject other = Ahead (3, 2030, -2);
+		other.GetComponent<sideways_lerp> ().enabled = true;
+		other.GetComponent<sideways_lerp> ().time = -1000;
+		Wall (car.transform.position + new Vector3 (-40, 0, 500), new Vector3 (1, 3, 2000));
 		Type ("frames 1200");
 		Assert.Equal (6, car.transform.position.x);
 		Type ("frames 1500");
 		Assert.Equal (2, car.transform.position.x, 2);
+		Assert.Equal (-2, other.transform.position.x);
 	}
 
 	[Fact]

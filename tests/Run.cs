@@ -44,6 +44,16 @@ public abstract class Run : Play
 		return printed;
 	}
 
+	// A barrier that is no vehicle: a solid box with a MeshRenderer.
+	protected static GameObject Wall (Vector3 at, Vector3 size)
+	{
+		GameObject wall = new GameObject ("barrier");
+		wall.transform.position = at;
+		wall.AddComponent<Collider> ().size = size;
+		wall.AddComponent<MeshRenderer> ();
+		return wall;
+	}
+
 	protected static GameObject Box (string name) { return GameObject.Find (name + "(Clone)"); }
 
 	protected static string Text (string name) { return Find<Text> (name).text; }

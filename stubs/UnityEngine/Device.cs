@@ -91,12 +91,12 @@ namespace UnityEngine
 			return current;
 		}
 
-		// Host API: the open keyboard gets the text and is done.
+		// Host API: the text is typed after the text the keyboard opened with, and it is done.
 		public static bool Type (string text)
 		{
 			if (current == null)
 				return false;
-			current.text = text;
+			current.text += text;
 			current.done = true;
 			current = null;
 			return true;
