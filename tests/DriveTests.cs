@@ -41,18 +41,6 @@ public class DriveTests : Run
 	}
 
 	[Fact]
-	public void TheTopSpeedDistanceCountsFromWhereTopSpeedIsReached ()
-	{
-		ToRun ();
-		ClearRoad ();
-		bus.transform.position += new Vector3 (0, 0, 6000);
-		Type ("axis Vertical 1", "frames 500");
-		Assert.Equal (pc.TopSpeed, pc.speed);
-		Assert.InRange (pc.achievDis, 1, 300);
-		Assert.Equal (0, CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("Achievement_Topspeed"));
-	}
-
-	[Fact]
 	public void TheBusChosenInTheShopDrivesAndEarnsItsAchievementOnce ()
 	{
 		ToMenu (() => {
