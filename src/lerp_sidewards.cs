@@ -110,6 +110,7 @@ public class lerp_sidewards : MonoBehaviour {
                 }
                 if (transform.position == newpos)
                 {
+                    //== is approximate: set the car exactly in its lane, which the lane checks above compare with
                     transform.position = newpos;
                     time = 0f;
                     StartCoroutine(lerpstop());
