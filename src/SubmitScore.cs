@@ -76,7 +76,7 @@ public	class SubmitScore: MonoBehaviour
 		Debug.Log ("SUBMITED TO SERVER");
 		if (internetping.connectionStatus == true)
 			 {
-			if (((int)distance_display.gameover_score > ((float)distance_display.checkdis-1500f) && ((int)distance_display.gameover_score <= ((float)distance_display.checkdis+4000f)))) {
+			if (distance_display.gameover_score > distance_display.checkdis-1500f && distance_display.gameover_score <= distance_display.checkdis+4000f) {
 						print ("Player Name:" + player_Name);
 						Debug.Log (internetping.connectionStatus);
 

@@ -44,7 +44,7 @@ public class movement : MonoBehaviour
 
 		nocash_txt.SetActive (false);
 
-		sm = GameObject.FindGameObjectWithTag ("soundManager").GetComponent<Soundmanager> () as Soundmanager;
+		sm = GameObject.FindGameObjectWithTag ("soundManager").GetComponent<Soundmanager> ();
 
 	}
 	void Start ()

@@ -18,7 +18,7 @@ public class pause_menuspt : MonoBehaviour {
     {
         pause_vis = false;
 
-		sm = GameObject.FindGameObjectWithTag ("soundManager").GetComponent<Soundmanager> () as Soundmanager;
+		sm = GameObject.FindGameObjectWithTag ("soundManager").GetComponent<Soundmanager> ();
 
         u = GameObject.Find("ui").GetComponent<ui>();
 

@@ -81,7 +81,7 @@ public class select_map : MonoBehaviour {
 
 	public void Buy_map(){
 
-		if((int)playerCash_script.Totalcash >= (int)cost) {
+		if(playerCash_script.Totalcash >= cost) {
 			Debug.Log(playerCash_script.Totalcash);
 			playerCash_script.Totalcash -= cost;
             Debug.Log(playerCash_script.Totalcash);
