@@ -35,8 +35,7 @@ public class ToDayScore : MonoBehaviour
 		}
 		else
 		{
-			string tempString=urlTodayDay.text;   
-			List<object> variable =Json.Deserialize(tempString) as List<object> ?? new List<object>();
+			List<object> variable =Json.Deserialize(urlTodayDay.text) as List<object> ?? new List<object>();
 			int Rank=0;
 			N=null;
 			foreach(var str in variable)

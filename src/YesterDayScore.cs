@@ -41,9 +41,7 @@ public class YesterDayScore : MonoBehaviour
 		}
 		else
 		{
-			string tempString=urlYesterDay.text;
-
-			List<object> variable =Json.Deserialize(tempString) as List<object> ?? new List<object>();
+			List<object> variable =Json.Deserialize(urlYesterDay.text) as List<object> ?? new List<object>();
 			int Rank=0;
 			N=null;
 			foreach(var str in variable)

@@ -26,12 +26,9 @@ public class carCamera : MonoBehaviour
 			{
 				//camera offset
 				Vector3 vec;
-				Quaternion rot;
 
 
-				float wantedAngle = car.eulerAngles.y;
 				float wantedHeight = car.position.y + Height;
-				float myAngle = transform.eulerAngles.y;
 				float myHeight = transform.position.y;
 				myHeight = Mathf.Lerp (myHeight, wantedHeight, heightDamping * Time.deltaTime);
 
@@ -45,9 +42,7 @@ public class carCamera : MonoBehaviour
 				vec.y = myHeight;
 				vec.x = 0;
 				transform.position = vec;
-				rot = transform.localRotation;
 				//set camera rotation
-				rot = Quaternion.Euler (23.5f, 0, 0);
-				transform.rotation = rot;
+				transform.rotation = Quaternion.Euler (23.5f, 0, 0);
 			}
 }

@@ -16,11 +16,7 @@ public class lerp_sidewards : MonoBehaviour {
     private float xlegn;
 	// Use this for initialization
 	void Start () {
-        float rendomStopWatch = 0;
-
-        rendomStopWatch = Random.Range(20.0f, 30);
-
-        timelmt = rendomStopWatch;
+        timelmt = Random.Range(20.0f, 30);
 
         aispeed = GameObject.FindGameObjectWithTag("AI").GetComponent<AIMovement>().AIspeed;
         xlegn = GameObject.FindGameObjectWithTag("AI").GetComponent<AIMovement>().xlen;
@@ -133,9 +129,7 @@ public class lerp_sidewards : MonoBehaviour {
         time = 0f;
 
   
-        float rendomStopWatch = Random.Range(20.0f, 30);
-
-        timelmt = rendomStopWatch;
+        timelmt = Random.Range(20.0f, 30);
 
 
         cal_newpos = false;

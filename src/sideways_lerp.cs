@@ -223,7 +223,6 @@ public class sideways_lerp : MonoBehaviour {
 
 
 		lerppos = new Vector3(NewAIGenerator.xpos[temp],transform.position.y,transform.position.z);
-			Vector3 lastpos = transform.position;
 			transform.position = Vector3.MoveTowards(transform.position, lerppos, 2 * Time.deltaTime); 
 		
 		

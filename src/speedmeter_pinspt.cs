@@ -20,11 +20,9 @@ public class speedmeter_pinspt : MonoBehaviour {
 
 		float t = pc.speed / pc.TopSpeed;
 		float angle = Mathf.Lerp(0, 180, t);
-		float angle2 = Mathf.LerpAngle(0, 180, t);
 
 
 
-		Vector3 axis = Vector3.forward;
 		spmet_niddle.transform.rotation = Quaternion.EulerAngles (0, 0, -angle * Mathf.Deg2Rad);
 
 	}

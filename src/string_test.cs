@@ -4,7 +4,6 @@ public class string_test : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		string test = "alexandra";
 
 	}
 	
