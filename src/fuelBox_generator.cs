@@ -69,19 +69,19 @@ public class fuelBox_generator : MonoBehaviour {
             current_fuelTanks++;
         }
     }
-    int temp;
+    int lane;
     GameObject pc;
 
     private void FuelBox_Reposition()
     {
-        temp = Random.Range(0, 4);
+        lane = Random.Range(0, 4);
         for (int i = 0; i < fbox.Count; i++)
         {
             if (fbox[0].activeInHierarchy == false)
             {
                 Zlength = pc.transform.position.z +250;
                 mul = mul + 15;
-                fbox[0].transform.position = new Vector3(xpos[temp],
+                fbox[0].transform.position = new Vector3(xpos[lane],
                                                      fbox[0].transform.position.y,
                                                      pc.transform.position.z + Random.Range(250, 575));
                 fbox[0].SetActive(true);

@@ -5,7 +5,7 @@ public class lerp_sidewards : MonoBehaviour {
     public bool sideways;
     public float time;
     private Vector3 newpos;
-    private int temp;
+    private int lane;
     private bool ray_right;
     private bool ray_left;
     private bool cal_newpos;
@@ -25,12 +25,12 @@ public class lerp_sidewards : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         time += Time.deltaTime;
-        Vector3 forward1 = transform.TransformDirection(Vector3.left);
-        Debug.DrawRay(transform.position, forward1, Color.black);
+        Vector3 left1 = transform.TransformDirection(Vector3.left);
+        Debug.DrawRay(transform.position, left1, Color.black);
         RaycastHit hit;
         Vector3 right1 = transform.TransformDirection(Vector3.right);
         Debug.DrawRay(transform.position, right1, Color.black);
-        if (Physics.Raycast(transform.position, forward1, out hit, 5f, LM))
+        if (Physics.Raycast(transform.position, left1, out hit, 5f, LM))
         {
             if (hit.collider.gameObject)
             {
@@ -67,30 +67,30 @@ public class lerp_sidewards : MonoBehaviour {
         {
             if (transform.position.x == NewAIGenerator.xpos[0])
             {
-                temp = 1;
+                lane = 1;
             }
             else if (transform.position.x == NewAIGenerator.xpos[1])
             {
                 do
                 {
-                    temp = Random.Range(0, 3);
+                    lane = Random.Range(0, 3);
                 }
-                while (temp == 1);
+                while (lane == 1);
             }
 
             else if (transform.position.x == NewAIGenerator.xpos[2])
             {
                 do
                 {
-                    temp = Random.Range(1, 4);
+                    lane = Random.Range(1, 4);
                 }
-                while (temp == 2);
+                while (lane == 2);
             }
 
             else if (transform.position.x == NewAIGenerator.xpos[3])
             {
 
-                    temp = 2;
+                    lane = 2;
             }
             sideways = true;
         }
@@ -99,7 +99,7 @@ public class lerp_sidewards : MonoBehaviour {
         {
                 tempspeed = aispeed;
 
-                       newpos = new Vector3(NewAIGenerator.xpos[temp], transform.localPosition.y, transform.localPosition.z);
+                       newpos = new Vector3(NewAIGenerator.xpos[lane], transform.localPosition.y, transform.localPosition.z);
                 if (transform.position != newpos)
                 {
                     transform.position = Vector3.MoveTowards(transform.position, newpos, 2 * Time.deltaTime);

@@ -13,7 +13,7 @@ public class sideways_lerp : MonoBehaviour {
 
 
 
-	int temp;
+	int lane;
 
 
 	private float timestartedLerping;
@@ -44,30 +44,30 @@ public class sideways_lerp : MonoBehaviour {
         time += Time.deltaTime;
 
 
-        Vector3 player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z);
+        Vector3 ray_origin = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z);
 
-        Debug.DrawRay(player_post, -Vector3.right, Color.black);
+        Debug.DrawRay(ray_origin, -Vector3.right, Color.black);
         if (Physics.Raycast(transform.position, -Vector3.right, out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
 
         }
-        player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
+        ray_origin = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
 
 
-        Debug.DrawRay(player_post, -Vector3.right, Color.black);
-        if (Physics.Raycast(player_post, -Vector3.right, out left, 5f))
+        Debug.DrawRay(ray_origin, -Vector3.right, Color.black);
+        if (Physics.Raycast(ray_origin, -Vector3.right, out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
 
         }
 
-        player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
+        ray_origin = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
 
-        Debug.DrawRay(player_post, Vector3.right, Color.black);
-        if (Physics.Raycast(player_post, Vector3.right, out right, 5f))
+        Debug.DrawRay(ray_origin, Vector3.right, Color.black);
+        if (Physics.Raycast(ray_origin, Vector3.right, out right, 5f))
         {
             if (right.collider.gameObject)
                 ray_rigth = true;
@@ -75,19 +75,19 @@ public class sideways_lerp : MonoBehaviour {
         }
 
 
-        player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
+        ray_origin = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
 
-        Debug.DrawRay(player_post, (-Vector3.right + transform.forward) / 2, Color.black);
-        if (Physics.Raycast(player_post, (-Vector3.right + transform.forward) / 2, out left, 5f))
+        Debug.DrawRay(ray_origin, (-Vector3.right + transform.forward) / 2, Color.black);
+        if (Physics.Raycast(ray_origin, (-Vector3.right + transform.forward) / 2, out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
 
         }
-        player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
+        ray_origin = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z + (ai_mesh.bounds.size.z / 2));
 
-        Debug.DrawRay(player_post, (Vector3.right + transform.forward) / 2, Color.black);
-        if (Physics.Raycast(player_post, (Vector3.right + transform.forward) / 2, out right, 5f))
+        Debug.DrawRay(ray_origin, (Vector3.right + transform.forward) / 2, Color.black);
+        if (Physics.Raycast(ray_origin, (Vector3.right + transform.forward) / 2, out right, 5f))
         {
             if (right.collider.gameObject)
                 ray_rigth = true;
@@ -96,39 +96,39 @@ public class sideways_lerp : MonoBehaviour {
 
         //============================behind
 
-        player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
+        ray_origin = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
 
-        Debug.DrawRay(player_post, (-Vector3.right - transform.forward) / 2, Color.black);
-        if (Physics.Raycast(player_post, (-Vector3.right - transform.forward) / 2, out left, 5f))
+        Debug.DrawRay(ray_origin, (-Vector3.right - transform.forward) / 2, Color.black);
+        if (Physics.Raycast(ray_origin, (-Vector3.right - transform.forward) / 2, out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
 
         }
 
-		player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
+		ray_origin = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
 		
-		Debug.DrawRay(player_post, (Vector3.right), Color.black);
-		if (Physics.Raycast(player_post, (Vector3.right), out right, 5f))
+		Debug.DrawRay(ray_origin, (Vector3.right), Color.black);
+		if (Physics.Raycast(ray_origin, (Vector3.right), out right, 5f))
 		{
 			if (right.collider.gameObject)
 				ray_rigth = true;
 			
 		}
-        player_post = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
+        ray_origin = new Vector3((transform.position.x - ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
 
-        Debug.DrawRay(player_post, (- Vector3.right), Color.black);
-        if (Physics.Raycast(player_post, (-Vector3.right), out left, 5f))
+        Debug.DrawRay(ray_origin, (- Vector3.right), Color.black);
+        if (Physics.Raycast(ray_origin, (-Vector3.right), out left, 5f))
         {
             if (left.collider.gameObject)
                 ray_left = true;
 
         }
 
-		player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
+		ray_origin = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.2f)), transform.position.y, transform.position.z - ((ai_mesh.bounds.size.z / 2) - 0.2f));
 		
-		Debug.DrawRay(player_post, (Vector3.right - transform.forward) / 2, Color.black);
-		if (Physics.Raycast(player_post, (Vector3.right - transform.forward) / 2, out right, 5f))
+		Debug.DrawRay(ray_origin, (Vector3.right - transform.forward) / 2, Color.black);
+		if (Physics.Raycast(ray_origin, (Vector3.right - transform.forward) / 2, out right, 5f))
 		{
 			if (right.collider.gameObject)
 				ray_rigth = true;
@@ -140,9 +140,9 @@ public class sideways_lerp : MonoBehaviour {
 
 
 
-		player_post = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z);
+		ray_origin = new Vector3((transform.position.x + ((ai_mesh.bounds.size.x / 2) - 0.5f)), transform.position.y, transform.position.z);
 		
-		Debug.DrawRay(player_post, Vector3.right, Color.black);
+		Debug.DrawRay(ray_origin, Vector3.right, Color.black);
 		if (Physics.Raycast(transform.position, Vector3.right, out right, 5f))
 		{
 			if (right.collider.gameObject)
@@ -176,23 +176,23 @@ public class sideways_lerp : MonoBehaviour {
         {
 			if (transform.position.x <= NewAIGenerator.xpos[0])
 			{
-				temp = 1;
+				lane = 1;
 				
 			}
             else if(transform.position.x >  NewAIGenerator.xpos[0] && transform.position.x <= NewAIGenerator.xpos[1])
             {
                 do
                 {
-                    temp = Random.Range(0, 3);
+                    lane = Random.Range(0, 3);
                  
                 }
-                while(temp == 1);
+                while(lane == 1);
 				
 			}
 
            else if (transform.position.x > NewAIGenerator.xpos[1] && transform.position.x <= NewAIGenerator.xpos[2])
             {
-				temp = 3;
+				lane = 3;
 
 
 
@@ -201,7 +201,7 @@ public class sideways_lerp : MonoBehaviour {
 
 			else if (transform.position.x > NewAIGenerator.xpos[2] && transform.position.x <= NewAIGenerator.xpos[3])
 			{
-				temp = 2;
+				lane = 2;
 
 
 				
@@ -222,7 +222,7 @@ public class sideways_lerp : MonoBehaviour {
 		{
 
 
-		lerppos = new Vector3(NewAIGenerator.xpos[temp],transform.position.y,transform.position.z);
+		lerppos = new Vector3(NewAIGenerator.xpos[lane],transform.position.y,transform.position.z);
 			transform.position = Vector3.MoveTowards(transform.position, lerppos, 2 * Time.deltaTime); 
 		
 		
