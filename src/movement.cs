@@ -5,7 +5,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public class movement : MonoBehaviour
 {
 	float x;
-	float c;
+	float prevbus_x;
 
 	bool btn_down;
 	bool btn_downleft;
@@ -16,7 +16,7 @@ public class movement : MonoBehaviour
 	bool nocashEnabled;
 
 	public int totalchilds;
-	float B =-20;
+	float nextbus_x =-20;
 
 	int cost;
 	int temp;
@@ -128,7 +128,7 @@ public class movement : MonoBehaviour
 
 		if (btn_down && !rightactive)
 		{
-			if (x >= B)
+			if (x >= nextbus_x)
 			{
 				leftactive = true;
 				x -= Time.deltaTime * 30f;
@@ -143,24 +143,24 @@ public class movement : MonoBehaviour
 					i++;
 					if(i>2)
 					{
-						c-=20;
+						prevbus_x-=20;
 					}
 				}
 			}
 
 		}
 
-		if (x <= B && !btn_down && i<totalchilds) 
+		if (x <= nextbus_x && !btn_down && i<totalchilds) 
 		{
 
-			B-=20;
+			nextbus_x-=20;
 		
 		}
 
 
 		if (btn_downleft && !leftactive) {
 
-						if (x < c) {
+						if (x < prevbus_x) {
 								rightactive = true;
 								x += Time.deltaTime * 30f;
 						} else {
@@ -171,16 +171,16 @@ public class movement : MonoBehaviour
 								if (i > 1) {
 										i--;
 										if (i < totalchilds -1) {
-												B += 20;
+												nextbus_x += 20;
 										}
 								}
 
 						}
 		}
 
-		if (x >= c && !btn_downleft && i>1) {
+		if (x >= prevbus_x && !btn_downleft && i>1) {
 				
-			c+=20;
+			prevbus_x+=20;
 				}
 
 
