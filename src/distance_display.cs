@@ -20,7 +20,7 @@ public class distance_display : MonoBehaviour {
 	int i=0;
 	float time=0f;
 	float tme_lmt;
-	float Xspeed;
+	float banner_x;
 	public string final_score;
 	public static ObscuredInt gameover_score;
 	public static ObscuredFloat checkdis;
@@ -43,7 +43,7 @@ public class distance_display : MonoBehaviour {
 		tme_lmt = 5f;
 		tempdis = 1f;
 		cash_dis = 0.1f;
-		Xspeed = bounus_display.GetComponent<RectTransform> ().offsetMin.x;
+		banner_x = bounus_display.GetComponent<RectTransform> ().offsetMin.x;
 		gameover_score = 0;
 		ta = GameObject.FindGameObjectWithTag ("txtmesh").GetComponent<text_animation> ();
 	}
@@ -63,11 +63,11 @@ public class distance_display : MonoBehaviour {
 						once=true;
 					}
 					bouns_text.text=""+i+"M";
-					if(Xspeed<0)
+					if(banner_x<0)
 					{
-						Xspeed+=2f;
+						banner_x+=2f;
 					}
-					bounus_display.GetComponent<RectTransform>().offsetMin = new Vector2(Xspeed, bounus_display.GetComponent<RectTransform>().offsetMin.y);
+					bounus_display.GetComponent<RectTransform>().offsetMin = new Vector2(banner_x, bounus_display.GetComponent<RectTransform>().offsetMin.y);
 				}else{
 					bounus_display.SetActive(false);
 				}
@@ -78,8 +78,8 @@ public class distance_display : MonoBehaviour {
 					cash_dis+=0.1f;
 				}
 				if(time>tme_lmt&&bounus_display.activeInHierarchy){
-					Xspeed=-170f;
-					bounus_display.GetComponent<RectTransform>().offsetMin = new Vector2(Xspeed,  bounus_display.GetComponent<RectTransform>().offsetMin.y);
+					banner_x=-170f;
+					bounus_display.GetComponent<RectTransform>().offsetMin = new Vector2(banner_x,  bounus_display.GetComponent<RectTransform>().offsetMin.y);
 					bounus_display.SetActive(false);	
 					tempdis+=1;
 					time=0;

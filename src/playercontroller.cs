@@ -28,7 +28,7 @@ public class playercontroller : MonoBehaviour
     public GameObject topspeed_mesh;
 
     private Rigidbody rigbody;
-    private Vector3 X;
+    private Vector3 tilt;
     public bool accl_btn;
     public bool touch_disabled;
     public bool crack;
@@ -68,7 +68,7 @@ public class playercontroller : MonoBehaviour
     private Vector3 Topspeed_lastposition;
     private Vector3 accidentlastposition;
     public float dis;
-    private float Xspeed;
+    private float banner_x;
 
     public Image glass_crack;
     private float glass_alpha;
@@ -387,9 +387,9 @@ public class playercontroller : MonoBehaviour
              }
          }
 
-        X = new Vector3(Input.acceleration.x, 0, 0);
+        tilt = new Vector3(Input.acceleration.x, 0, 0);
 
-         bus_body.transform.localRotation = Quaternion.Euler(input_accl * -2, 0, X.x * sideways_tltingale);
+         bus_body.transform.localRotation = Quaternion.Euler(input_accl * -2, 0, tilt.x * sideways_tltingale);
 
          Vector3 fwd = new Vector3(transform.position.x, transform.position.y, transform.position.z + (mr.bounds.size.z / 2));
          Debug.DrawRay(fwd, transform.forward, Color.black);
@@ -447,20 +447,20 @@ public class playercontroller : MonoBehaviour
                  Topspeed_lastposition = transform.position;
                  settinglastpos_once = true;
              } 
-             Xspeed = topspeed_mesh.GetComponent<RectTransform>().offsetMin.x;
-              if(Xspeed<0)
+             banner_x = topspeed_mesh.GetComponent<RectTransform>().offsetMin.x;
+              if(banner_x<0)
               {
-                  Xspeed += 2f;
+                  banner_x += 2f;
               }
 
-              topspeed_mesh.GetComponent<RectTransform>().offsetMin = new Vector2(Xspeed, 0f);
+              topspeed_mesh.GetComponent<RectTransform>().offsetMin = new Vector2(banner_x, 0f);
          
          }
          else
          {
-             if (Xspeed > -160f)
+             if (banner_x > -160f)
              {
-                 Xspeed -= 2f;
+                 banner_x -= 2f;
              }
              else
              {
@@ -469,7 +469,7 @@ public class playercontroller : MonoBehaviour
                  achievDis = 0f; 
              }
 
-             topspeed_mesh.GetComponent<RectTransform>().offsetMin = new Vector2(Xspeed, 0f);
+             topspeed_mesh.GetComponent<RectTransform>().offsetMin = new Vector2(banner_x, 0f);
          }
 
         
@@ -559,17 +559,17 @@ public class playercontroller : MonoBehaviour
 
          if (speed > 50f && speed < 100f)
          {
-             transform.position = Vector3.Lerp(transform.position, transform.position + X / 2f * (speed / sideways_tiltingspeed[1]), Time.deltaTime / 1.25f);
+             transform.position = Vector3.Lerp(transform.position, transform.position + tilt / 2f * (speed / sideways_tiltingspeed[1]), Time.deltaTime / 1.25f);
              sideways_tltingale = -7f;
          }
          else if (speed > 100f)
          {
-             transform.position = Vector3.Lerp(transform.position, transform.position + X / 2f * (speed / sideways_tiltingspeed[2]), Time.deltaTime / 1.25f);
+             transform.position = Vector3.Lerp(transform.position, transform.position + tilt / 2f * (speed / sideways_tiltingspeed[2]), Time.deltaTime / 1.25f);
              sideways_tltingale = -9f;
          }
          else
          {
-             transform.position = Vector3.Lerp(transform.position, transform.position + X / 2f * (speed / sideways_tiltingspeed[0]), Time.deltaTime / 1.25f);
+             transform.position = Vector3.Lerp(transform.position, transform.position + tilt / 2f * (speed / sideways_tiltingspeed[0]), Time.deltaTime / 1.25f);
              sideways_tltingale = -5f;
          }
 
