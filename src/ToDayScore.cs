@@ -12,7 +12,7 @@ public class ToDayScore : MonoBehaviour
 	public Text[] Score;
 	char[] phArray;
 
-	Dictionary<string,object> N;  
+	Dictionary<string,object> row;  
 	//variable to display score board
 	bool Display_;
 
@@ -35,19 +35,19 @@ public class ToDayScore : MonoBehaviour
 		}
 		else
 		{
-			List<object> variable =Json.Deserialize(urlTodayDay.text) as List<object> ?? new List<object>();
+			List<object> board =Json.Deserialize(urlTodayDay.text) as List<object> ?? new List<object>();
 			int Rank=0;
-			N=null;
-			foreach(var str in variable)
+			row=null;
+			foreach(var entry in board)
 			{
 				if(Rank<10)
 				{         
 			
-					N=str as Dictionary<string,object>;              
+					row=entry as Dictionary<string,object>;              
           
-          userName[Rank] = N["username"].ToString();
-          phNo[Rank] = N["mobilenumber"].ToString();             
-          score[Rank] = N["score"].ToString();
+          userName[Rank] = row["username"].ToString();
+          phNo[Rank] = row["mobilenumber"].ToString();             
+          score[Rank] = row["score"].ToString();
 
 
 					phArray=phNo[Rank].ToCharArray();

@@ -20,7 +20,7 @@ public class YesterDayScore : MonoBehaviour
 	public static string playerName;
 
 	public string todayString;
-	Dictionary<string,object> N;        
+	Dictionary<string,object> row;        
 	bool Display_;
 	char[] phArray;
 
@@ -41,18 +41,18 @@ public class YesterDayScore : MonoBehaviour
 		}
 		else
 		{
-			List<object> variable =Json.Deserialize(urlYesterDay.text) as List<object> ?? new List<object>();
+			List<object> board =Json.Deserialize(urlYesterDay.text) as List<object> ?? new List<object>();
 			int Rank=0;
-			N=null;
-			foreach(var str in variable)
+			row=null;
+			foreach(var entry in board)
 			{
 				if(Rank<1)
 				{    
-					N=str as Dictionary<string,object>;              
+					row=entry as Dictionary<string,object>;              
                    
-					userName=N["username"].ToString();             
-					phNo=N["mobilenumber"].ToString();             
-					score=N["score"].ToString();               
+					userName=row["username"].ToString();             
+					phNo=row["mobilenumber"].ToString();             
+					score=row["score"].ToString();               
          
 					Rank++;        
 
