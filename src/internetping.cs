@@ -4,22 +4,22 @@ using System.Collections;
 public class internetping : MonoBehaviour {
 
     public static bool AllowFlag = false;
-    WWW url_Submission;
+    WWW url_Ping;
     public static int AllowCount;
     public static bool connectionStatus;
 	// Use this for initialization
 	void Start () {
 
-         url_Submission = new WWW("http://www.gamestudio.example/");
-         StartCoroutine(waitSubmission(url_Submission));
+         url_Ping = new WWW("http://www.gamestudio.example/");
+         StartCoroutine(waitPing(url_Ping));
 	}
 
-    IEnumerator waitSubmission(WWW url_Submission)
+    IEnumerator waitPing(WWW url_Ping)
     {
-        yield return url_Submission;
+        yield return url_Ping;
 
 
-        if (url_Submission.error != null)
+        if (url_Ping.error != null)
         {
             connectionStatus = false;
             Debug.Log("GOOGLE");
