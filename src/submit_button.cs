@@ -152,9 +152,9 @@ public class submit_button : MonoBehaviour {
 		if (phonenokeyboardInput && !namekeyboardInput)
 		{
 
-			if (keyboard_phone.text.Length >= 10)
+			if (keyboard_phone.text.Length >= maxChar)
 			{
-				keyboard_phone.text = keyboard_phone.text.Substring(0, 10);
+				keyboard_phone.text = keyboard_phone.text.Substring(0, maxChar);
 			}
 
 			if (keyboard_phone.done)
